@@ -18,8 +18,13 @@ namespace pro_snake
         {
             while (true)
             {
-                Console.WindowHeight = 20;
-                Console.WindowWidth = 50;
+                // Mono's terminal console refuses a resize; the game then keeps the terminal's own size.
+                try
+                {
+                    Console.WindowHeight = 20;
+                    Console.WindowWidth = 50;
+                }
+                catch (NotSupportedException) { }
                 Console.Title = "Snake";
                 Console.BackgroundColor = ConsoleColor.White;
                 Console.ForegroundColor = ConsoleColor.Black;
@@ -124,8 +129,12 @@ namespace pro_snake
                 // Easy mode: no walls, and the head wraps from one edge to the opposite one.
                 if (DD == false)
                 {
-                    Console.WindowHeight = 26;
-                    Console.WindowWidth = 79;
+                    try
+                    {
+                        Console.WindowHeight = 26;
+                        Console.WindowWidth = 79;
+                    }
+                    catch (NotSupportedException) { }
                     // dir holds the last move as 8 up, 2 down, 4 left, 6 right, and 0 before the
                     // first move. score starts at 1 and is also the snake length, so the displayed
                     // score is score - 1. dirs is the colour counter passed to scores.
@@ -434,8 +443,12 @@ namespace pro_snake
                 }
                 else
                 {
-                    Console.WindowHeight = 26;
-                    Console.WindowWidth = 81;
+                    try
+                    {
+                        Console.WindowHeight = 26;
+                        Console.WindowWidth = 81;
+                    }
+                    catch (NotSupportedException) { }
                     int create = 1;
                     int dirs = 5;
                     // Rows 3 and 25 and columns 0 and 80 form the wall. The head may use rows 4–24

@@ -366,6 +366,8 @@ namespace pro_snake
 
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("");
+                            giftx = 0;
+                            gifty = 0;
 
                             score += (3);
                             create = 1;
@@ -656,6 +658,8 @@ namespace pro_snake
 
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("");
+                            giftx = 0;
+                            gifty = 0;
 
                             score += (3);
                             create = 1;

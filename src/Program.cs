@@ -50,18 +50,25 @@ namespace pro_snake
                 Console.WriteLine("");
                 Console.WriteLine("                        Menu Game ");
                 Console.WriteLine("");
+            Speed:
                 Console.WriteLine("Enter speed in ms :");
-                // Convert.ToInt32 throws on text that is not a number, so a non-numeric speed ends
-                // the program. The value is the Thread.Sleep delay per step when no key is
-                // waiting; lower means faster.
-                int speed = Convert.ToInt32(Console.ReadLine());
+                // Text that is not a number prints ERROR!! and asks again. The value is the
+                // Thread.Sleep delay per step when no key is waiting; lower means faster.
+                int speed;
+                if (!int.TryParse(Console.ReadLine(), out speed))
+                {
+                    Console.ForegroundColor = ConsoleColor.Red;
+                    Console.WriteLine("ERROR!!");
+                    Console.ForegroundColor = ConsoleColor.Black;
+                    goto Speed;
+                }
                 bool DD;
                 int d;
-        // Only 0 or 1 is accepted. Any other number loops back here, but non-numeric input throws
-        // as above.
+        // Only 0 or 1 is accepted. Any other number, or text that is not a number, loops back here.
         Diffi:
                 Console.WriteLine("Set the difficulty : 0 ) Easy       1 ) Hard");
-                d = Convert.ToInt32(Console.ReadLine());
+                if (!int.TryParse(Console.ReadLine(), out d))
+                    d = -1;
                 if (d == 0)
                 {
                     DD = false;
@@ -94,7 +101,8 @@ namespace pro_snake
                 Console.ForegroundColor = ConsoleColor.Blue; Console.Write("█████");
                 Console.ForegroundColor = ConsoleColor.Red; Console.Write(">\n");
                 Console.ForegroundColor = ConsoleColor.Black;
-                s = Convert.ToInt32(Console.ReadLine());
+                if (!int.TryParse(Console.ReadLine(), out s))
+                    s = -1;
                 if (s == 0)
                 {
                     ss = false;
@@ -115,7 +123,9 @@ namespace pro_snake
                 }
             Bad:
                 Console.WriteLine("Do you want music ?           0)NO         1)YES");
-                int call = Convert.ToInt32(Console.ReadLine());
+                int call;
+                if (!int.TryParse(Console.ReadLine(), out call))
+                    call = -1;
                 // Only 0 or 1 is accepted; 1 starts the music thread when the game begins.
                 if (call != 1 && call != 0)
                 {
@@ -156,11 +166,11 @@ namespace pro_snake
                     Console.SetCursorPosition(fruitx, fruity);
                     Console.ForegroundColor = ConsoleColor.Green;
                     Console.Write("*");
-                    // The body is held as parallel x/y arrays of 100 cells with the head at index
-                    // 0. score indexes position score, so a score of 99 or more overflows these
-                    // arrays.
-                    int[] posey = new int[100];
-                    int[] posex = new int[100];
+                    // The body is held as parallel x/y arrays with the head at index 0. score
+                    // indexes position score, so the arrays hold one cell for each cell of the
+                    // window, more than the snake can fill.
+                    int[] posey = new int[79 * 26];
+                    int[] posex = new int[79 * 26];
                     // Aborting a thread that was never started does not throw an error; it leaves
                     // the thread unstartable for this pass.
                     if (call == 1)
@@ -235,11 +245,11 @@ namespace pro_snake
                                 if (dir != 6)
                                 {
                                     x--;
-                                    // Wraps the left edge to column 79. The right edge wraps to
+                                    // Wraps the left edge to column 78. The right edge wraps to
                                     // column 0 on reaching 79, so column 79 is never used as a
                                     // head position.
                                     if (x < 0)
-                                        x = 79;
+                                        x = 78;
                                     dir = 4;
                                     break;
                                 }
@@ -249,7 +259,7 @@ namespace pro_snake
                                 {
                                     x--;
                                     if (x < 0)
-                                        x = 79;
+                                        x = 78;
                                     dir = 4;
                                     break;
                                 }
@@ -275,11 +285,15 @@ namespace pro_snake
                                 }
                                 goto case ConsoleKey.LeftArrow;
                             // O toggles the music setting value only; the music thread is not
-                            // started or stopped here. It then repeats the current direction, and
-                            // an unset dir of 0 falls to Right.
+                            // started or stopped here. It then repeats the current direction, as
+                            // any other key but Escape does, and an unset dir of 0 falls to Right.
                             case ConsoleKey.O:
                                 {
                                     call = (call + 1) % 2;
+                                    goto default;
+                                }
+                            default:
+                                {
                                     if (dir == 4)
                                         goto case ConsoleKey.LeftArrow;
                                     if (dir == 8)
@@ -494,8 +508,8 @@ namespace pro_snake
                     Console.ForegroundColor = ConsoleColor.Black;
                     Console.SetCursorPosition(30, 1);
                     Console.WriteLine("Score : 0");
-                    int[] posey = new int[100];
-                    int[] posex = new int[100];
+                    int[] posey = new int[81 * 26];
+                    int[] posex = new int[81 * 26];
                     int x = 40, y = 13;
                     int giftx = 100, gifty = 100;
                     if (call == 1)
@@ -594,8 +608,9 @@ namespace pro_snake
                                 }
                                 goto case ConsoleKey.LeftArrow;
                             // Unlike easy mode, O here does not touch the music setting; it only
-                            // repeats the current move.
+                            // repeats the current move, as any other key but Escape does.
                             case ConsoleKey.O:
+                            default:
                                 {
                                     if (dir == 4)
                                         goto case ConsoleKey.LeftArrow;

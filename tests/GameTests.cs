@@ -107,7 +107,7 @@ namespace pro_snake.Tests
                 {
                     case 'w': return (c.x, c.y - 1 < 2 ? 25 : c.y - 1);
                     case 's': return (c.x, c.y + 1 > 25 ? 2 : c.y + 1);
-                    case 'a': return (c.x - 1 < 0 ? 79 : c.x - 1, c.y);
+                    case 'a': return (c.x - 1 < 0 ? 78 : c.x - 1, c.y);
                     default: return (c.x + 1 >= 79 ? 0 : c.x + 1, c.y);
                 }
             }
@@ -162,17 +162,17 @@ namespace pro_snake.Tests
         /// own buffer and then reports no key waiting until another arrives, so the burst goes first
         /// and its last key once the game has read the burst's first. After the steps already sent,
         /// the snake takes one step in its direction on waking, one for the burst's first key (that
-        /// direction again), one more on waking again, then one for each key of path, which is
-        /// worked out after those three.
+        /// direction again, or first, a key that goes on in it), one more on waking again, then one
+        /// for each key of path, which is worked out after those three.
         /// </summary>
-        static void Steer(Game game, Snake snake, Func<string> path)
+        static void Steer(Game game, Snake snake, Func<string> path, string first = null)
         {
             int moves = snake.Trail.Count - 1;
             game.WaitFor(Head, moves);
             Thread.Sleep(100);
             string dir = snake.Dir.ToString();
             snake.Move(dir + dir + dir);
-            string keys = dir + path();
+            string keys = (first ?? dir) + path();
             if (keys.Length == 1)
                 keys += dir;
             snake.Move(keys.Substring(1));
@@ -206,16 +206,17 @@ namespace pro_snake.Tests
         }
 
         [Fact]
-        public void MenuRejectsOtherNumbers_HardGameEndsAtTheWalls_AKeyReturnsToTheMenu()
+        public void MenuRejectsOtherNumbersAndText_HardGameEndsAtTheWalls_AKeyReturnsToTheMenu()
         {
             using (var game = new Game())
             {
                 game.WaitFor(Menu);
-                game.Choose("100", "5", "1", "3", "0", "2", "0");
+                game.Choose("fast", "100", "5", "hard", "1", "3", "x", "0", "2", "no", "0");
                 game.WaitFor("Enter Any direction");
-                Assert.Equal(3, Regex.Matches(game.Text, "ERROR!!").Count);
+                Assert.Equal(7, Regex.Matches(game.Text, "ERROR!!").Count);
+                Assert.Equal(2, Regex.Matches(game.Text, Menu).Count);
                 foreach (string question in new[] { "Set the difficulty", "Enter your snake mode", "Do you want music" })
-                    Assert.Equal(2, Regex.Matches(game.Text, question).Count);
+                    Assert.Equal(3, Regex.Matches(game.Text, question).Count);
                 // Wall corners, rows 3 and 25 and columns 0 and 80, in 1-based terminal terms.
                 foreach (string cell in new[] { "4;1", "4;81", "26;1", "26;81", "25;1", "25;81" })
                     Assert.Contains("\x1b[" + cell + "H0", game.Text);
@@ -225,10 +226,13 @@ namespace pro_snake.Tests
                 // The jingle plays even without music, then a key brings the menu back.
                 game.WaitFor(Over + "(?:[^\x07]*\x07){6}");
                 game.Send("x");
-                game.WaitFor(Menu, 2);
+                game.WaitFor(Menu, 3);
                 game.Choose("50", "1", "1", "0");
                 game.WaitFor("Enter Any direction", 2);
+                // A key that is not a move goes on in the current direction, here into the wall.
                 game.Send("d");
+                Thread.Sleep(500);
+                game.Send(" ");
                 game.WaitFor(Over, 2);
             }
         }
@@ -263,7 +267,8 @@ namespace pro_snake.Tests
                 var gift = Item(game, '@', 1);
                 game.WaitFor("time : 5");
                 var fruit = Item(game, '*', 10);
-                Steer(game, snake, () => snake.PathTo(gift, fruit, 10));
+                // A key that is not a move, with the body behind the head, goes on.
+                Steer(game, snake, () => snake.PathTo(gift, fruit, 10), " ");
                 // The gift counts on the step after the head reaches it.
                 game.WaitFor("Score : 12");
                 snake.Move(snake.Dir.ToString());

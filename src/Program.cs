@@ -147,8 +147,8 @@ namespace pro_snake
                     catch (NotSupportedException) { }
                     // dir holds the last move as 8 up, 2 down, 4 left, 6 right, and 0 before the
                     // first move. score starts at 1 and is also the snake length, so the displayed
-                    // score is score - 1. dirs is the colour counter passed to scores.
-                    int dir = 0, score = 1, dirs = 5;
+                    // score is score - 1. colour is the counter passed to scores.
+                    int dir = 0, score = 1, colour = 5;
 
 
                     Console.SetCursorPosition(35, 13);
@@ -397,7 +397,7 @@ namespace pro_snake
                             Console.Write("         ");
 
                         }
-                        else if (gift.x == 1)
+                        else if (gift.timeUp == 1)
                         {
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write(" ");
@@ -405,7 +405,7 @@ namespace pro_snake
                             gifty = 0;
                             t.Abort();
                             t = new Thread(gift.red_gift);
-                            gift.x = 0;
+                            gift.timeUp = 0;
                             create = 0;
                         }
 
@@ -429,7 +429,7 @@ namespace pro_snake
                         if (ss == true)
                             screen(posex, posey, dir, score);
                         else
-                            dirs = scores(posex, posey, dirs, dir);
+                            colour = scores(posex, posey, colour, dir);
                         Console.SetCursorPosition(0, 0);
                         // Shift from the tail toward the head so that every cell takes its
                         // predecessor's value. Going the other way would copy index 0 everywhere.
@@ -466,7 +466,7 @@ namespace pro_snake
                     }
                     catch (NotSupportedException) { }
                     int create = 1;
-                    int dirs = 5;
+                    int colour = 5;
                     // Rows 3 and 25 and columns 0 and 80 form the wall. The head may use rows 4–24
                     // and columns 1–79.
                     for (int i = 0; i < 81; i++)
@@ -687,7 +687,7 @@ namespace pro_snake
                             Console.Write("         ");
 
                         }
-                        else if (gift.x == 1)
+                        else if (gift.timeUp == 1)
                         {
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write(" ");
@@ -695,7 +695,7 @@ namespace pro_snake
                             gifty = 0;
                             t.Abort();
                             t = new Thread(gift.red_gift);
-                            gift.x = 0;
+                            gift.timeUp = 0;
                             create = 0;
                         }
 
@@ -715,7 +715,7 @@ namespace pro_snake
                         }
                         else
                         {
-                            dirs = scores(posex, posey, dirs, dir);
+                            colour = scores(posex, posey, colour, dir);
                         }
                         // Columns 79 on rows 0 and 1 are blanked every step, clearing cursor or
                         // echo marks left at the edge.
@@ -759,72 +759,72 @@ namespace pro_snake
             }
         }
         /// <summary>
-        /// Draws the head for mode 0 in one of five colours chosen by rang % 5, as an arrow for
-        /// direction a. It returns rang + 1, so the caller's counter cycles red, gray, green,
-        /// yellow, blue. An a value other than 6, 4 or 8 draws "v".
+        /// Draws the head for mode 0 in one of five colours chosen by colour % 5, as an arrow for
+        /// direction dir. It returns colour + 1, so the caller's counter cycles red, gray, green,
+        /// yellow, blue. A dir other than 6, 4 or 8 draws "v".
         /// </summary>
-        internal static int scores(int[] posex, int[] posey, int rang, int a)
+        internal static int scores(int[] posex, int[] posey, int colour, int dir)
         {
             Console.SetCursorPosition(posex[0], posey[0]);
 
 
-            if (rang % 5 == 0)
+            if (colour % 5 == 0)
             {
                 Console.ForegroundColor = ConsoleColor.Red;
-                rang++;
+                colour++;
 
             }
-            else if (rang % 5 == 1)
+            else if (colour % 5 == 1)
             {
                 Console.ForegroundColor = ConsoleColor.Gray;
-                rang++;
+                colour++;
 
             }
-            else if (rang % 5 == 2)
+            else if (colour % 5 == 2)
             {
                 Console.ForegroundColor = ConsoleColor.Green;
-                rang++;
+                colour++;
 
             }
-            else if (rang % 5 == 3)
+            else if (colour % 5 == 3)
             {
                 Console.ForegroundColor = ConsoleColor.Yellow;
-                rang++;
+                colour++;
 
             }
             else
             {
                 Console.ForegroundColor = ConsoleColor.Blue;
-                rang++;
+                colour++;
 
 
             }
 
 
 
-            if (a == 6) Console.Write(">");
-            else if (a == 4) Console.Write("<");
-            else if (a == 8) Console.Write("^");
+            if (dir == 6) Console.Write(">");
+            else if (dir == 4) Console.Write("<");
+            else if (dir == 8) Console.Write("^");
             else Console.Write("v");
-            return rang;
+            return colour;
 
 
 
         }
         /// <summary>
-        /// Draws the head for mode 1 as a red arrow for direction a. If the snake is longer than
-        /// one cell, the cell at index 1 gets a blue block. value is the snake length.
+        /// Draws the head for mode 1 as a red arrow for direction dir. If the snake is longer than
+        /// one cell, the cell at index 1 gets a blue block. length is the snake length.
         /// </summary>
-        internal static void screen(int[] posex, int[] posey, int a, int value)
+        internal static void screen(int[] posex, int[] posey, int dir, int length)
         {
             Console.ForegroundColor = ConsoleColor.Red;
             Console.SetCursorPosition(posex[0], posey[0]);
-            if (a == 6) Console.Write(">");
-            else if (a == 4) Console.Write("<");
-            else if (a == 8) Console.Write("^");
+            if (dir == 6) Console.Write(">");
+            else if (dir == 4) Console.Write("<");
+            else if (dir == 8) Console.Write("^");
             else Console.Write("v");
             Console.SetCursorPosition(posex[1], posey[1]);
-            if (value > 1)
+            if (length > 1)
             {
                 Console.SetCursorPosition(posex[1], posey[1]);
                 Console.ForegroundColor = ConsoleColor.Blue;

@@ -7,12 +7,12 @@ namespace pro_snake
     /// </summary>
     class redgift
     {
-        public int x = 0;
+        public int timeUp = 0;
 
         /// <summary>
-        /// Shows a five-second countdown at column 60, row 1, then blanks it and sets x to 1. The
-        /// game loop polls x to remove an uneaten gift. Abort from the game stops it early, leaving
-        /// x unchanged.
+        /// Shows a five-second countdown at column 60, row 1, then blanks it and sets timeUp to 1.
+        /// The game loop polls timeUp to remove an uneaten gift. Abort from the game stops it early,
+        /// leaving timeUp unchanged.
         /// </summary>
         public void red_gift()
         {
@@ -44,7 +44,7 @@ namespace pro_snake
         Console.ForegroundColor = ConsoleColor.Red;
         Console.SetCursorPosition(60, 1);
         Console.WriteLine("         ");
-        x = 1;
+        timeUp = 1;
     }
     }
 }

@@ -43,7 +43,7 @@ namespace pro_snake.Tests
             var gift = new redgift();
             string shown = Capture(gift.red_gift);
             Assert.Equal("time : 5\ntime : 4\ntime : 3\ntime : 2\ntime : 1\n         \n", shown.Replace("\r", ""));
-            Assert.Equal(1, gift.x);
+            Assert.Equal(1, gift.timeUp);
         }
     }
 }

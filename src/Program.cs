@@ -31,7 +31,7 @@ namespace pro_snake
                 // The music thread is built fresh on every menu pass because a Thread can be
                 // started only once. It is marked background, so it never keeps the process alive
                 // on exit.
-                Thread p = new Thread(() =>
+                Thread song = new Thread(() =>
                 {
                     while (true)
                     {
@@ -41,8 +41,8 @@ namespace pro_snake
                 // The gift object is shared by every game. Its x field is the flag the countdown
                 // thread sets when time runs out, and the movement loop polls it.
                 redgift gift = new redgift();
-                Thread t = new Thread(gift.red_gift);
-                p.IsBackground = true;
+                Thread countdown = new Thread(gift.red_gift);
+                song.IsBackground = true;
                 Console.Clear();
                 Console.WriteLine("");
                 Console.WriteLine("");
@@ -62,7 +62,7 @@ namespace pro_snake
                     Console.ForegroundColor = ConsoleColor.Black;
                     goto Speed;
                 }
-                bool DD;
+                bool hard;
                 int d;
         // Only 0 or 1 is accepted. Any other number, or text that is not a number, loops back here.
         Diffi:
@@ -71,11 +71,11 @@ namespace pro_snake
                     d = -1;
                 if (d == 0)
                 {
-                    DD = false;
+                    hard = false;
                 }
                 else if (d == 1)
                 {
-                    DD = true;
+                    hard = true;
 
                 }
                 else
@@ -85,7 +85,7 @@ namespace pro_snake
                     Console.ForegroundColor = ConsoleColor.Black;
                     goto Diffi;
                 }
-                bool ss;
+                bool blocks;
                 int s;
                 // The mode preview shows what each choice draws. 0 gives a head that cycles
                 // through five colours and leaves a trail of arrows. 1 gives a red head with blue
@@ -105,13 +105,13 @@ namespace pro_snake
                     s = -1;
                 if (s == 0)
                 {
-                    ss = false;
+                    blocks = false;
 
                 }
                 else if (s == 1)
                 {
 
-                    ss = true;
+                    blocks = true;
                 }
                 else
                 {
@@ -123,11 +123,11 @@ namespace pro_snake
                 }
             Bad:
                 Console.WriteLine("Do you want music ?           0)NO         1)YES");
-                int call;
-                if (!int.TryParse(Console.ReadLine(), out call))
-                    call = -1;
+                int music;
+                if (!int.TryParse(Console.ReadLine(), out music))
+                    music = -1;
                 // Only 0 or 1 is accepted; 1 starts the music thread when the game begins.
-                if (call != 1 && call != 0)
+                if (music != 1 && music != 0)
                 {
                     Console.ForegroundColor = ConsoleColor.Red;
                     Console.WriteLine("ERROR!!");
@@ -137,7 +137,7 @@ namespace pro_snake
                 Console.Clear();
 
                 // Easy mode: no walls, and the head wraps from one edge to the opposite one.
-                if (DD == false)
+                if (hard == false)
                 {
                     try
                     {
@@ -173,13 +173,13 @@ namespace pro_snake
                     int[] posex = new int[79 * 26];
                     // Aborting a thread that was never started does not throw an error; it leaves
                     // the thread unstartable for this pass.
-                    if (call == 1)
+                    if (music == 1)
                     {
-                        p.Start();
+                        song.Start();
                     }
-                    else if (call == 0)
+                    else if (music == 0)
                     {
-                        p.Abort();
+                        song.Abort();
                     }
 
                     int x = 40;
@@ -289,7 +289,7 @@ namespace pro_snake
                             // any other key but Escape does, and an unset dir of 0 falls to Right.
                             case ConsoleKey.O:
                                 {
-                                    call = (call + 1) % 2;
+                                    music = (music + 1) % 2;
                                     goto default;
                                 }
                             default:
@@ -348,7 +348,7 @@ namespace pro_snake
 
 
                         // create is cleared first so the gift is spawned once per arming. The
-                        // countdown thread starts here, and t must be a fresh, unstarted Thread at
+                        // countdown thread starts here, and countdown must be a fresh, unstarted Thread at
                         // this point.
                         if (score % 10 == 0 && create == 1)
                         {
@@ -369,7 +369,7 @@ namespace pro_snake
                             Console.ForegroundColor = ConsoleColor.Red;
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("@");
-                            t.Start();
+                            countdown.Start();
 
                         }
                         // Only the head cell posex[0] is compared. The array still holds the
@@ -391,8 +391,8 @@ namespace pro_snake
                             // The countdown is cut short, and a fresh Thread is created so the
                             // next gift can Start it. The cleared cells at column 60 remove the
                             // visible timer.
-                            t.Abort();
-                            t = new Thread(gift.red_gift);
+                            countdown.Abort();
+                            countdown = new Thread(gift.red_gift);
                             Console.SetCursorPosition(60, 1);
                             Console.Write("         ");
 
@@ -403,8 +403,8 @@ namespace pro_snake
                             Console.Write(" ");
                             giftx = 0;
                             gifty = 0;
-                            t.Abort();
-                            t = new Thread(gift.red_gift);
+                            countdown.Abort();
+                            countdown = new Thread(gift.red_gift);
                             gift.timeUp = 0;
                             create = 0;
                         }
@@ -426,7 +426,7 @@ namespace pro_snake
                         }
                         // The draw helpers paint the head at index 0 before the shift below moves
                         // it to index 1.
-                        if (ss == true)
+                        if (blocks == true)
                             screen(posex, posey, dir, score);
                         else
                             colour = scores(posex, posey, colour, dir);
@@ -512,13 +512,13 @@ namespace pro_snake
                     int[] posex = new int[81 * 26];
                     int x = 40, y = 13;
                     int giftx = 100, gifty = 100;
-                    if (call == 1)
+                    if (music == 1)
                     {
-                        p.Start();
+                        song.Start();
                     }
-                    else if (call == 0)
+                    else if (music == 0)
                     {
-                        p.Abort();
+                        song.Abort();
                     }
 
                     while (ch.Key != ConsoleKey.Escape)
@@ -664,7 +664,7 @@ namespace pro_snake
                             Console.ForegroundColor = ConsoleColor.Red;
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("@");
-                            t.Start();
+                            countdown.Start();
 
 
                         }
@@ -681,8 +681,8 @@ namespace pro_snake
                             Console.ForegroundColor = ConsoleColor.Black;
                             Console.SetCursorPosition(30, 1);
                             Console.Write("Score : " + (score - 1));
-                            t.Abort();
-                            t = new Thread(gift.red_gift);
+                            countdown.Abort();
+                            countdown = new Thread(gift.red_gift);
                             Console.SetCursorPosition(60, 1);
                             Console.Write("         ");
 
@@ -693,8 +693,8 @@ namespace pro_snake
                             Console.Write(" ");
                             giftx = 0;
                             gifty = 0;
-                            t.Abort();
-                            t = new Thread(gift.red_gift);
+                            countdown.Abort();
+                            countdown = new Thread(gift.red_gift);
                             gift.timeUp = 0;
                             create = 0;
                         }
@@ -709,7 +709,7 @@ namespace pro_snake
                             }
                         }
 
-                        if (ss == true)
+                        if (blocks == true)
                         {
                             screen(posex, posey, dir, score);
                         }
@@ -751,7 +751,7 @@ namespace pro_snake
                 Console.WriteLine("Game over!!!!!");
                 Console.SetCursorPosition(35, 18);
                 Console.WriteLine("Enter any key to repeat");
-                p.Abort();
+                song.Abort();
                 Console.Beep(659, 125); Console.Beep(659, 125); Thread.Sleep(125); Console.Beep(659, 125); Thread.Sleep(167); Console.Beep(523, 125); Console.Beep(659, 125); Thread.Sleep(125); Console.Beep(784, 125);
                 Console.ReadKey();
                 Console.Clear();

@@ -11,7 +11,7 @@ namespace pro_snake
         
        /// <summary>
        /// The body runs forever. A game leaves its movement loop either by Escape or by jumping to
-       /// the game-over label L. Wall hits in hard mode and running into its own body both take the
+       /// the label GameOver. Wall hits in hard mode and running into its own body both take the
        /// jump.
        /// </summary>
        static void Main(string[] args)
@@ -65,7 +65,7 @@ namespace pro_snake
                 bool hard;
                 int d;
         // Only 0 or 1 is accepted. Any other number, or text that is not a number, loops back here.
-        Diffi:
+        Difficulty:
                 Console.WriteLine("Set the difficulty : 0 ) Easy       1 ) Hard");
                 if (!int.TryParse(Console.ReadLine(), out d))
                     d = -1;
@@ -83,14 +83,14 @@ namespace pro_snake
                     Console.ForegroundColor = ConsoleColor.Red;
                     Console.WriteLine("ERROR!!");
                     Console.ForegroundColor = ConsoleColor.Black;
-                    goto Diffi;
+                    goto Difficulty;
                 }
                 bool blocks;
                 int s;
                 // The mode preview shows what each choice draws. 0 gives a head that cycles
                 // through five colours and leaves a trail of arrows. 1 gives a red head with blue
                 // block segments.
-                s0: Console.ForegroundColor = ConsoleColor.Black;
+                Look: Console.ForegroundColor = ConsoleColor.Black;
                 Console.Write("Enter your snake mode :  0) ");
                 Console.ForegroundColor = ConsoleColor.Blue; Console.Write(">");
                 Console.ForegroundColor = ConsoleColor.Yellow; Console.Write(">");
@@ -119,9 +119,9 @@ namespace pro_snake
                     Console.WriteLine("ERROR!!");
                     // The foreground colour is left red here, so the repeated prompt starts in red
                     // until the colour is reset on the next line.
-                    goto s0;
+                    goto Look;
                 }
-            Bad:
+            Music:
                 Console.WriteLine("Do you want music ?           0)NO         1)YES");
                 int music;
                 if (!int.TryParse(Console.ReadLine(), out music))
@@ -132,7 +132,7 @@ namespace pro_snake
                     Console.ForegroundColor = ConsoleColor.Red;
                     Console.WriteLine("ERROR!!");
                     Console.ForegroundColor = ConsoleColor.Black;
-                    goto Bad;
+                    goto Music;
                 }
                 Console.Clear();
 
@@ -315,7 +315,7 @@ namespace pro_snake
                         if ((x == fruitx) && (y == fruity))
                         {
                             score += 1;
-                        bad:
+                        PlaceFruit:
                             fruitx = rnd.Next(2, 78);
                             fruity = rnd.Next(5, 23);
                             int i;
@@ -323,14 +323,14 @@ namespace pro_snake
                             for (i = 0; i < score; i++)
                             {
                                 if (posex[i] == fruitx && posey[i] == fruity)
-                                    goto bad;
+                                    goto PlaceFruit;
                             }
                             // A second rejection test checks the fruit against the cell at index
                             // score, the position being erased this step. A candidate is redrawn
                             // if its x is one right of that cell, its y is one above it, or its y
                             // is one below it.
                             if (!(posex[score] + 1 != fruitx && posey[score] - 1 != fruity) || posey[score] + 1 == fruity)
-                                goto bad;
+                                goto PlaceFruit;
                             Console.ForegroundColor = ConsoleColor.Green;
                             Console.SetCursorPosition(fruitx, fruity);
                             Console.Write("*");
@@ -353,19 +353,19 @@ namespace pro_snake
                         if (score % 10 == 0 && create == 1)
                         {
                             create = 0; ;
-                        bad1:
+                        PlaceGift:
                             giftx = rnd.Next(2, 78);
                             gifty = rnd.Next(5, 23);
                             if (giftx == fruitx && gifty == fruity)
-                                goto bad1;
+                                goto PlaceGift;
                             int i;
                             for (i = 0; i < score; i++)
                             {
                                 if (posex[i] == giftx && posey[i] == gifty)
-                                    goto bad1;
+                                    goto PlaceGift;
                             }
                             if (!(posex[score] + 1 != giftx && posey[score] - 1 != gifty) || posey[score] + 1 == gifty)
-                                goto bad1;
+                                goto PlaceGift;
                             Console.ForegroundColor = ConsoleColor.Red;
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("@");
@@ -419,7 +419,7 @@ namespace pro_snake
                             if ((x == posex[part]) && (y == posey[part]))
                             {
                                 {
-                                    goto L;
+                                    goto GameOver;
                                 }
 
                             }
@@ -530,7 +530,7 @@ namespace pro_snake
                                 {
                                     y--;
                                     if (y < 4)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 8;
                                     break;
                                 }
@@ -540,7 +540,7 @@ namespace pro_snake
                                 {
                                     y--;
                                     if (y < 4)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 8;
                                     break;
                                 }
@@ -550,7 +550,7 @@ namespace pro_snake
                                 {
                                     y++;
                                     if (y > 24)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 2;
                                     break;
                                 }
@@ -560,7 +560,7 @@ namespace pro_snake
                                 {
                                     y++;
                                     if (y > 24)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 2;
                                     break;
                                 }
@@ -571,7 +571,7 @@ namespace pro_snake
                                     x--;
                                     if (x < 1)
                                     {
-                                        goto L;
+                                        goto GameOver;
                                     }
                                     dir = 4;
                                     break;
@@ -582,7 +582,7 @@ namespace pro_snake
                                 {
                                     x--;
                                     if (x < 1)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 4;
                                     break;
                                 }
@@ -592,7 +592,7 @@ namespace pro_snake
                                 {
                                     x++;
                                     if (x > 79)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 6;
                                     break;
                                 }
@@ -602,7 +602,7 @@ namespace pro_snake
                                 {
                                     x++;
                                     if (x > 79)
-                                        goto L;
+                                        goto GameOver;
                                     dir = 6;
                                     break;
                                 }
@@ -627,15 +627,15 @@ namespace pro_snake
                         if ((x == fruitx) && (y == fruity))
                         {
                             score++;
-                            here: fruitx = rnd.Next(2, 78);
+                            PlaceFruit: fruitx = rnd.Next(2, 78);
                             fruity = rnd.Next(5, 23);
                             for (int i = 0; i < score; i++)
                             {
                                 if (posex[i] == fruitx && posey[i] == fruity)
-                                    goto here;
+                                    goto PlaceFruit;
                             }
                             if (!(posex[score] + 1 != fruitx && posey[score] - 1 != fruity) || posey[score] + 1 == fruity)
-                                goto here;
+                                goto PlaceFruit;
                             Console.ForegroundColor = ConsoleColor.Green;
                             Console.SetCursorPosition(fruitx, fruity);
                             Console.Write("*");
@@ -650,17 +650,17 @@ namespace pro_snake
                         if (score % 10 == 0 && create == 1)
                         {
                             create = 0;
-                        here1: giftx = rnd.Next(2, 78);
+                        PlaceGift: giftx = rnd.Next(2, 78);
                             gifty = rnd.Next(5, 23);
                             if (giftx == fruitx && gifty == fruity)
-                                goto here1;
+                                goto PlaceGift;
                             for (int i = 0; i < score; i++)
                             {
                                 if (posex[i] == giftx && posey[i] == gifty)
-                                    goto here1;
+                                    goto PlaceGift;
                             }
                             if (!(posex[score] + 1 != giftx && posey[score] - 1 != gifty) || posey[score] + 1 == gifty)
-                                goto here1;
+                                goto PlaceGift;
                             Console.ForegroundColor = ConsoleColor.Red;
                             Console.SetCursorPosition(giftx, gifty);
                             Console.Write("@");
@@ -705,7 +705,7 @@ namespace pro_snake
                         {
                             if (x == posex[i] && y == posey[i])
                             {
-                                goto L;
+                                goto GameOver;
                             }
                         }
 
@@ -745,7 +745,7 @@ namespace pro_snake
                 }
             // Game over for both modes. The music thread is aborted, and the jingle plays on this
             // thread before waiting for a key to restart.
-            L:
+            GameOver:
                 Console.ForegroundColor = ConsoleColor.Black;
                 Console.SetCursorPosition(35, 17);
                 Console.WriteLine("Game over!!!!!");

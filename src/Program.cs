@@ -137,7 +137,7 @@ namespace pro_snake
                 Console.Clear();
 
                 // Easy mode: no walls, and the head wraps from one edge to the opposite one.
-                if (hard == false)
+                if (!hard)
                 {
                     try
                     {
@@ -352,7 +352,7 @@ namespace pro_snake
                         // this point.
                         if (score % 10 == 0 && create == 1)
                         {
-                            create = 0; ;
+                            create = 0;
                         PlaceGift:
                             giftx = rnd.Next(2, 78);
                             gifty = rnd.Next(5, 23);
@@ -383,7 +383,7 @@ namespace pro_snake
                             giftx = 0;
                             gifty = 0;
 
-                            score += (3);
+                            score += 3;
                             create = 1;
                             Console.ForegroundColor = ConsoleColor.Black;
                             Console.SetCursorPosition(30, 1);
@@ -418,15 +418,13 @@ namespace pro_snake
                         {
                             if ((x == posex[part]) && (y == posey[part]))
                             {
-                                {
-                                    goto GameOver;
-                                }
+                                goto GameOver;
 
                             }
                         }
                         // The draw helpers paint the head at index 0 before the shift below moves
                         // it to index 1.
-                        if (blocks == true)
+                        if (blocks)
                             screen(posex, posey, dir, score);
                         else
                             colour = scores(posex, posey, colour, dir);
@@ -441,17 +439,14 @@ namespace pro_snake
                         }
                         // ReadKey blocks only when a key is already waiting, so holding keys runs
                         // steps back to back with no sleep.
-                        if ((Console.KeyAvailable == true))
+                        if (Console.KeyAvailable)
                             ch = Console.ReadKey();
                         else
                             Thread.Sleep(speed);
 
-                        int x1, y1;
                         // After the shift, index score holds the cell just left behind by the
                         // tail, which is blanked here.
-                        y1 = posey[score];
-                        x1 = posex[score];
-                        Console.SetCursorPosition(x1, y1);
+                        Console.SetCursorPosition(posex[score], posey[score]);
                         Console.Write(" ");
                         Console.SetCursorPosition(0, 0);
 
@@ -676,7 +671,7 @@ namespace pro_snake
                             giftx = 0;
                             gifty = 0;
 
-                            score += (3);
+                            score += 3;
                             create = 1;
                             Console.ForegroundColor = ConsoleColor.Black;
                             Console.SetCursorPosition(30, 1);
@@ -709,7 +704,7 @@ namespace pro_snake
                             }
                         }
 
-                        if (blocks == true)
+                        if (blocks)
                         {
                             screen(posex, posey, dir, score);
                         }
@@ -727,15 +722,12 @@ namespace pro_snake
                             posex[i] = posex[i - 1];
 
                         }
-                        if ((Console.KeyAvailable == true))
+                        if (Console.KeyAvailable)
                             ch = Console.ReadKey();
                         else
                             Thread.Sleep(speed);
 
-                        int y1, x1;
-                        y1 = posey[score];
-                        x1 = posex[score];
-                        Console.SetCursorPosition(x1, y1);
+                        Console.SetCursorPosition(posex[score], posey[score]);
                         Console.Write(" ");
 
                         Console.SetCursorPosition(79, 0);

@@ -170,6 +170,9 @@ namespace pro_snake.Tests
             int moves = snake.Trail.Count - 1;
             game.WaitFor(Head, moves);
             Thread.Sleep(100);
+            // Steps the game took while the test was busy go on in the snake's direction.
+            for (int drawn; (drawn = Regex.Matches(game.Text, Head).Count) > moves; moves = drawn, Thread.Sleep(100))
+                snake.Move(new string(snake.Dir, drawn - moves));
             string dir = snake.Dir.ToString();
             snake.Move(dir + dir + dir);
             string keys = (first ?? dir) + path();
@@ -178,6 +181,7 @@ namespace pro_snake.Tests
             snake.Move(keys.Substring(1));
             game.Send(keys.Substring(0, keys.Length - 1));
             game.WaitFor(Head, moves + 2);
+            Thread.Sleep(100);
             game.Send(keys.Substring(keys.Length - 1));
         }
 
@@ -206,7 +210,7 @@ namespace pro_snake.Tests
         }
 
         [Fact]
-        public void MenuRejectsOtherNumbersAndText_HardGameEndsAtTheWalls_AKeyReturnsToTheMenu()
+        public void MenuRejectsOtherNumbersAndText_HardGameEndsAtTheWalls_AKeyReturnsToTheMenu_PlaysMusic()
         {
             using (var game = new Game())
             {
@@ -227,22 +231,23 @@ namespace pro_snake.Tests
                 game.WaitFor(Over + "(?:[^\x07]*\x07){6}");
                 game.Send("x");
                 game.WaitFor(Menu, 3);
-                game.Choose("50", "1", "1", "0");
-                game.WaitFor("Enter Any direction", 2);
+                game.Choose("50", "1", "1", "1");
+                int start = game.WaitFor("Enter Any direction", 2).Index;
                 // A key that is not a move goes on in the current direction, here into the wall.
                 game.Send("d");
                 Thread.Sleep(500);
                 game.Send(" ");
-                game.WaitFor(Over, 2);
+                over = game.WaitFor(Over, 2).Index;
+                Assert.True(Bells(game.Text.Substring(start, over - start)) > 0);
             }
         }
 
         [Fact]
-        public void EasyGameWrapsAtTheEdge_PlaysMusic_GiftGoesWhenTimeRunsOut_EscapeEnds()
+        public void EasyGameWrapsAtTheEdge_GiftGoesWhenTimeRunsOut_EscapeEnds()
         {
             using (var game = new Game())
             {
-                var snake = StartEasyGame(game, "0", "1");
+                var snake = StartEasyGame(game, "0", "0");
                 // Up from row 13 through the top edge: the head is drawn again on row 25.
                 Steer(game, snake, () => new string('w', 9));
                 game.WaitFor("\x1b\\[26;41H(?:\x1b\\[\\d+m|\x07)*\\^");
@@ -252,8 +257,7 @@ namespace pro_snake.Tests
                 game.WaitFor("@[\\s\\S]*\x1b\\[" + (gift.y + 1) + ";" + (gift.x + 1) + "H ", seconds: 10);
                 Assert.DoesNotContain(Over, game.Text);
                 game.Send("\x1b");
-                int over = game.WaitFor(Over).Index;
-                Assert.True(Bells(game.Text.Substring(0, over)) > 0);
+                game.WaitFor(Over);
             }
         }
 

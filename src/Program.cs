@@ -818,7 +818,6 @@ namespace pro_snake
             Console.SetCursorPosition(posex[1], posey[1]);
             if (length > 1)
             {
-                Console.SetCursorPosition(posex[1], posey[1]);
                 Console.ForegroundColor = ConsoleColor.Blue;
                 Console.Write("█");
             }
